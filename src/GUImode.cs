@@ -1,0 +1,3 @@
+public static class GUImode {
+	public const int playing = 0;
+}
