@@ -34,6 +34,8 @@ public class Play {
 
 		GameObject ui = Make ("ingamegui");
 		gui = ui.AddComponent<InGameGUI> ();
+		gui.win_panel = Make (active: false);
+		gui.lose_panel = Make (active: false);
 		manager = ui.AddComponent<GameManager> ();
 
 		GameObject player = Make ();

@@ -51,6 +51,49 @@ public class GameTests {
 		Assert.Equal (60, Camera.main.fieldOfView);
 	}
 
+	// Level 3 won, as the wave, soldier and helicopter scripts would leave it.
+	static Play Win ()
+	{
+		Play play = new Play (3);
+		play.starter.start_the_game ();
+		GameManager.waves_completed = true;
+		GameManager.heli_destroyed = 1;
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("enemy_soldier")) Object.Destroy (enemy);
+		Engine.Run (1);
+		Assert.False (play.manager.is_game_ended ());
+		GameManager.heli_destroyed = 2;
+		while (!play.manager.is_game_ended ()) Engine.Run (0);
+		return play;
+	}
+
+	[Fact]
+	public void Win_shows_the_win_panel_0_4_s_later()
+	{
+		Play play = Win ();
+		Engine.Run (0.38f);
+		Assert.False (play.gui.win_panel.activeSelf);
+		Engine.Run (0);
+		Assert.True (play.gui.win_panel.activeSelf);
+	}
+
+	[Fact]
+	public void Loss_shows_the_lose_panel_and_stops_the_gun_even_just_after_a_win()
+	{
+		Play play = new Play (1);
+		play.starter.start_the_game ();
+		Engine.Run (1);
+		play.manager.player_dead ();
+		Engine.Run (0.4f);
+		Assert.True (play.gui.lose_panel.activeSelf);
+		play.input.shoot_pressed ();
+		Assert.Empty (GameObject.FindGameObjectsWithTag ("bullet"));
+		play = Win ();
+		play.manager.player_dead ();
+		Engine.Run (0.4f);
+		Assert.False (play.gui.win_panel.activeSelf);
+		Assert.True (play.gui.lose_panel.activeSelf);
+	}
+
 	[Fact]
 	public void Saved_counts_show_by_type_and_a_missing_key_as_0()
 	{
