@@ -15,10 +15,9 @@ public class FPSInputController : MonoBehaviour
 		Screen.lockCursor = false;
 		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
 		
-		// Ratio to the 1280x800 layout, e.g. a 1920-wide screen gives rx 1.5; the float cast
-		// prevents integer division.
-		rx = (float)Screen.width / native_width;
-		ry = (float)Screen.height / native_height;
+		// Ratio to the 1280x800 layout, e.g. a 1920-wide screen gives rx 1.5.
+		rx = Screen.width / native_width;
+		ry = Screen.height / native_height;
 	}
 	void Awake() {
 
