@@ -52,10 +52,9 @@ public class game_starter : MonoBehaviour {
 			GameObject my_env = Instantiate (env_array [level_no], env_array_pos [level_no].position, env_array_pos [level_no].rotation);
 			array_start_pos the_script = my_env.GetComponent<array_start_pos> ();
 
-			int my_pos = 0;
 			// Start at a random spawn point, then step through the points in turn, wrapping to 0,
 			// so enemies spread out and reuse points when they outnumber them.
-			my_pos = Random.Range (0, the_script.array_enemy_pos.Length);
+			int my_pos = Random.Range (0, the_script.array_enemy_pos.Length);
 
 
 			foreach (int obj_my in the_script.level_elements) {
