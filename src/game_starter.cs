@@ -112,7 +112,7 @@ public class game_starter : MonoBehaviour {
 		}
 		once_called = true;
 		Time.timeScale = 1;
-		gui_script.Mode = 0;
+		gui_script.Mode = GUImode.playing;
 
 		StartCoroutine (gui_script.permit_to_fire ());
 
