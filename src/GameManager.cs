@@ -18,9 +18,9 @@ public class GameManager : MonoBehaviour {
 	// Use this for initialization
 	void Awake()
 	{
-		enemy_spawner spawner_scrip =GameObject.FindGameObjectWithTag ("enemy_spawner").GetComponent<enemy_spawner> ();
+		enemy_spawner spawner_script =GameObject.FindGameObjectWithTag ("enemy_spawner").GetComponent<enemy_spawner> ();
 		// Uses whatever static level_no holds when this Awake runs.
-		max_heli = spawner_scrip.number_of_helis [level_no];
+		max_heli = spawner_script.number_of_helis [level_no];
 	}
 
 	void Start () {

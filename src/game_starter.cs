@@ -57,13 +57,13 @@ public class game_starter : MonoBehaviour {
 			int my_pos = Random.Range (0, the_script.array_enemy_pos.Length);
 
 
-			foreach (int obj_my in the_script.level_elements) {
-				if (obj_my >= 0 && obj_my < prefabs_enemy_objs.Length) {
-					GameObject my_enemy = Instantiate (prefabs_enemy_objs [obj_my],
+			foreach (int prefab_index in the_script.level_elements) {
+				if (prefab_index >= 0 && prefab_index < prefabs_enemy_objs.Length) {
+					GameObject my_enemy = Instantiate (prefabs_enemy_objs [prefab_index],
 						               the_script.array_enemy_pos [my_pos].position, Quaternion.identity);
 
 					// Only prefab 0 is told which spawn point it got.
-					if (obj_my == 0) {
+					if (prefab_index == 0) {
 						my_enemy.SendMessage ("my_spawn_id",my_pos);
 					}
 					my_pos++;
